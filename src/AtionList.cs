@@ -1,0 +1,6 @@
+[System.Serializable]
+public class AtionList {
+	public AtionList () {
+		
+	}
+}
