@@ -1,8 +1,6 @@
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
-using UnityEngine.Playables;
-using UnityEngine.SceneManagement;
 
 /// <summary>
 /// Hint flow per save slot: completed steps and the step currently hinted are kept in PlayerPrefs

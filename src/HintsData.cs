@@ -1,7 +1,7 @@
 using UnityEngine;
 using System.Collections.Generic;
 using System;
-using Items;
+using static Items;
 
 /// <summary>
 /// One marker prefab under Resources/hints placed in the indicator container.

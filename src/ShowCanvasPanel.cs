@@ -1,7 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.EventSystems;
-using UnityEngine.SocialPlatforms;
 
 /// <summary>
 /// 2D version: taps on a Btn2d open a puzzle panel; the state changes when the panel completes.
@@ -9,6 +8,7 @@ using UnityEngine.SocialPlatforms;
 public class ShowCanvasPanel : AdditionalComponentBasic
 {
 
+    public GameStates.gameStates actionID;
     public int currtState=0;
     public int targetState=1;
 
