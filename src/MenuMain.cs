@@ -1,0 +1,130 @@
+using System;
+using UnityEngine;
+
+/// <summary>
+/// Main menu: starts, continues and deletes the save slots, keeps the language and opens the
+/// stores; it also offers the daily prize.
+/// </summary>
+public class MenuMain : MonoBehaviour
+{
+    public static MenuMain Instance;
+
+    public GameObject LocationPanelCanvasContainer;//puzzle panels of the location spawn here
+    public GameObject menuPanelGO;
+    public GameObject zoneGO;//the location, shown once a slot is loaded
+
+    public MenuDailyPrizeScript dailyPrizeMenu;
+    public int dailyPrizeCount = 50;
+    public MenuGetHintsScript getHintsMenu;
+    public MenuGetCoinsScript getCoinsMenu;
+
+    const string CURR_LANG = "menuMainCurrLang";
+    const string DAILY_PRIZE_DAY = "menuMainDailyPrizeDay";
+
+    int currLang;
+
+    void Awake()
+    {
+        if (!Instance)
+            Instance = this;
+        else
+            return;
+
+        currLang = PlayerPrefs.GetInt(CURR_LANG, 0);
+    }
+
+    void Start()
+    {
+        // The prize is offered on the first start of each day.
+        string today = DateTime.Today.ToString("yyyy-MM-dd");
+        if (PlayerPrefs.GetString(DAILY_PRIZE_DAY) != today)
+        {
+            PlayerPrefs.SetString(DAILY_PRIZE_DAY, today);
+            PlayerPrefs.Save();
+            dailyPrizeMenu.show(dailyPrizeCount);
+        }
+    }
+
+    public int getCurrLang()
+    {
+        return currLang;
+    }
+
+    //triggered
+    public void setLang(int lang)
+    {
+        currLang = lang;
+        PlayerPrefs.SetInt(CURR_LANG, currLang);
+        PlayerPrefs.Save();
+        EventManager.TriggerEvent(MyEventsNames.LANGUAGE_CHANGED, false);
+    }
+
+    //triggered
+    public void newGamePressed(int slotInd, int enemieType, int difficulty)
+    {
+        clearSlot(slotInd);
+
+        SaveSlotState ss = new SaveSlotState();
+        ss.isEmpty = (int)GameSettings.GameStateIsEmpty.notEmpty;
+        ss.zoneInd = (int)GameSettings.GameStateZoneInd.zone1;
+        ss.enemieType = enemieType;
+        ss.difficulty = difficulty;
+        GameSettings.Instance.userBeginGameInNewSlot(slotInd, ss);
+
+        loadSlot(slotInd);
+    }
+
+    //triggered
+    public void continuePressed(int slotInd)
+    {
+        GameSettings.Instance.setCurrSlotInd(slotInd);
+        loadSlot(slotInd);
+    }
+
+    //triggered
+    public void deleteSlotPressed(int slotInd)
+    {
+        clearSlot(slotInd);
+        GameSettings.Instance.deleteSlot(slotInd);
+    }
+
+    /// <summary>
+    /// InventoryManager and HintManager learn their cell and step counts when they load a slot, so
+    /// they load it before its leftovers are deleted.
+    /// </summary>
+    void clearSlot(int slotInd)
+    {
+        InventoryManager.Instance.initStatesOnCurrGameSlot(slotInd);
+        HintManager.Instance.initStatesOnCurrGameSlot(slotInd);
+
+        GameStates.Instance.deleteSlot(slotInd);
+        HintManager.Instance.deleteSlot(slotInd);
+        InventoryManager.Instance.deleteSlot(slotInd);
+    }
+
+    void loadSlot(int slotInd)
+    {
+        GameStates.Instance.initStatesOnCurrGameSlot(slotInd);
+        InventoryManager.Instance.initStatesOnCurrGameSlot(slotInd);
+        HintManager.Instance.initStatesOnCurrGameSlot(slotInd);
+
+        menuPanelGO.SetActive(false);
+        zoneGO.SetActive(true);
+        InventoryManager.Instance.showInHand();
+    }
+
+    public void backFromZone()
+    {
+        menuPanelGO.SetActive(true);
+    }
+
+    public void showGetHintsMenu(bool isFromGame)
+    {
+        getHintsMenu.show(isFromGame);
+    }
+
+    public void showGetCoinsMenu()
+    {
+        getCoinsMenu.show();
+    }
+}
