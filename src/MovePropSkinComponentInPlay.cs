@@ -79,8 +79,8 @@ public class MovePropSkinComponentInPlay : BasicSkinComponent
 								startPosition = this.targetGO.transform.position;
 								targetPosition = stateValue [i].pos;
 								// Speed is the fraction of the path per second for the Lerp in
-								// Update: moving 4 units in 2 s gives 2 units/s.
-								speedMove = Math.Abs(Vector3.Distance (startPosition, targetPosition))/stateValue [i].tweenTime;
+								// Update: a move over 2 s gives 0.5 of the path a second.
+								speedMove = 1f/stateValue [i].tweenTime;
 								needMove = true;
 							}
 
