@@ -93,8 +93,11 @@ public static class Player
         throw new MissingMethodException(go.name, method);
     }
 
+    // An object argument is named; a Transform is that object's.
     static object convert(string s, Type t)
     {
+        if (t == typeof(GameObject)) return find(s);
+        if (t == typeof(Transform)) return find(s).transform;
         if (t.IsEnum) return Enum.Parse(t, s);
         return Convert.ChangeType(s, t, CultureInfo.InvariantCulture);
     }
