@@ -1,0 +1,100 @@
+using UnityEngine;
+using Xunit;
+using static GameStates.gameStates;
+
+public class BallistaTests : SceneTest
+{
+    public BallistaTests()
+    {
+        newGame();
+    }
+
+    [Fact]
+    public void theBallistaKillsTheEnemyAhead()
+    {
+        tap("balista");
+        Assert.Equal((2, 1), (anim("gameControl"), anim("balistaControl")));
+        Assert.Equal("3", text("balistaArrowCount"));
+
+        press("InventoryManager", "balistaReload");
+        Assert.Equal((2, 2), (account.arrowCount, state(balistatState)));
+        Assert.Equal("2", text("balistaArrowCount"));
+        press("InventoryManager", "balistaFire");
+
+        Assert.Equal(1, state(balistatState));
+        Assert.Equal(1, GameSettings.Instance.getCurrSaveSlot().enemieKillCount);
+        Assert.Equal(1, account.highScoreHunter);
+        Assert.False(find("enemie").GetComponent<AudioSource>().isPlaying);
+        Assert.Equal(1, anim("enemie"));
+        Host.run(4f);
+        Assert.Null(find("enemie"));
+
+        press("InventoryManager", "balistaAddArrow");
+        Assert.Equal(1, anim("MenuGetArrow"));
+        press("InventoryManager", "balistaBackFromControl");
+        Assert.Equal((1, 2), (anim("gameControl"), anim("balistaControl")));
+        Assert.Same(LocationScriptBasic.Instance.mainCamera, Camera.main);
+    }
+
+    [Fact]
+    public void theBallistaFiresOnlyLoadedAndLoadsOnlyWithArrows()
+    {
+        press("InventoryManager", "balistaFire");
+        Assert.Equal(0, GameSettings.Instance.getCurrSaveSlot().enemieKillCount);
+
+        account.arrowCount = 0;
+        press("InventoryManager", "balistaReload");
+        Assert.Equal(1, state(balistatState));
+
+        account.arrowCount = 1;
+        press("InventoryManager", "balistaReload");
+        press("InventoryManager", "balistaReload");
+        Assert.Equal((0, 2), (account.arrowCount, state(balistatState)));
+    }
+
+    [Fact]
+    public void theEnemyWalkSoundFollowsItsMoves()
+    {
+        AudioSource walk = find("enemie").GetComponent<AudioSource>();
+        Assert.True(walk.isPlaying);
+        Assert.Equal(1f, walk.volume);
+        DementorHoditScript dementor = find("enemie").GetComponent<DementorHoditScript>();
+
+        dementor.setStop();
+        Assert.False(walk.isPlaying);
+        dementor.setStay();
+        Assert.True(walk.isPlaying);
+        press("SoundManager", "changeSoundMuted");
+        dementor.setStop();
+        dementor.setStay();
+        Assert.False(walk.isPlaying);
+    }
+
+    [Fact]
+    public void theSkullIsGivenOnce()
+    {
+        press("skull", "btnPressed");
+
+        Assert.NotNull(find("itemIncell" + (int)Items.gameItems.skull));
+        Assert.Null(find("skull"));
+    }
+
+    [Fact]
+    public void heroAndEnemyPositionsAreKeptPerSlot()
+    {
+        press("GameStates", "setHeroPos", "balista", "false", "2");
+        string name = (string)press("GameStates", "setEnemiePos", "", "enemie", "1");
+        Assert.Equal("enemieNameKey00", name);
+        Assert.Equal("enemieNameKey00", GameStates.Instance.getEnemieName());
+        press("GameStates", "setEnemiePos", "", "balista", "1");
+        press("GameStates", "removeEnemie", "enemieNameKey10");
+
+        restart();
+        continueSlot();
+
+        Assert.Equal(new Vector3(540f, 150f, 10f), GameStates.Instance.GetHeroPos());
+        Assert.Equal((0, 2), (GameStates.Instance.GetHeroIsAlive(), GameStates.Instance.GetHeroSitOrStand()));
+        Assert.Equal(1, GameStates.Instance.GetEnemiesCount());
+        Assert.Equal(900f, PlayerPrefs.GetFloat("enemiePosKey_x" + name + "0"));
+    }
+}
