@@ -51,7 +51,7 @@ public static class Program
         else if (words[0] == "press" && words.Length >= 3)
         {
             object result = Player.press(go, words[2], words[3..]);
-            if (result != null) Console.WriteLine(result);
+            if (result != null) Console.WriteLine("= " + result);
         }
         else if (words[0] == "drag" && words.Length == 4)
         {
