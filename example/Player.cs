@@ -76,7 +76,7 @@ public static class Player
     {
         foreach (Component c in go.GetComponents<Component>())
         {
-            foreach (MethodInfo m in c.GetType().GetMethods(BindingFlags.Instance | BindingFlags.Public))
+            foreach (MethodInfo m in c.GetType().GetMethods(BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public))
             {
                 ParameterInfo[] ps = m.GetParameters();
                 if (m.Name != method || ps.Length < args.Length) continue;

@@ -85,11 +85,6 @@ namespace UnityEngine
             }
             return null;
         }
-
-        public static T FindObjectOfType<T>() where T : Object
-        {
-            return FindObjectOfType(typeof(T)) as T;
-        }
     }
 
     public class GameObject : Object
@@ -100,10 +95,6 @@ namespace UnityEngine
 
         public Transform transform { get; }
         public GameObject gameObject { get { return this; } }
-
-        public GameObject() : this("New Game Object")
-        {
-        }
 
         public GameObject(string name)
         {
@@ -248,10 +239,6 @@ namespace UnityEngine
 
     public class ScriptableObject : Object
     {
-        public static T CreateInstance<T>() where T : ScriptableObject, new()
-        {
-            return new T();
-        }
     }
 
     public class Transform : Component, IEnumerable

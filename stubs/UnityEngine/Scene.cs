@@ -145,20 +145,20 @@ namespace UnityEngine
                     if (!(c is Transform)) destroyNow(c);
                 }
                 go.transform.parent = null;
+                objects.Remove(go);
                 go.transform.destroyed = true;
                 go.destroyed = true;
-                objects.Remove(go);
             }
             else
             {
                 Component c = (Component)obj;
                 if (c.gameObject.activeInHierarchy && awake.Contains(c) && isEnabled(c)) send(c, "OnDisable");
                 if (awake.Contains(c)) send(c, "OnDestroy");
-                c.destroyed = true;
                 c.gameObject.components.Remove(c);
                 components.Remove(c);
                 awake.Remove(c);
                 started.Remove(c);
+                c.destroyed = true;
             }
         }
 
