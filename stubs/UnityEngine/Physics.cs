@@ -66,8 +66,6 @@ namespace UnityEngine
     public struct RaycastHit
     {
         public Collider collider;
-        public Vector3 point;
-        public float distance;
 
         public Transform transform { get { return collider ? collider.transform : null; } }
     }
@@ -121,8 +119,6 @@ namespace UnityEngine
                 if (miss || inside || tNear >= best) continue;
                 best = tNear;
                 hitInfo.collider = box;
-                hitInfo.distance = tNear;
-                hitInfo.point = origin + d * tNear;
             }
             return hitInfo.collider != null;
         }
