@@ -3,9 +3,10 @@ using UnityEngine.EventSystems;
 using UnityEngine.UI;
 
 /// <summary>
-/// The game's scene, built in code as the engine would load it: everything is made and wired under
-/// one inactive root, which is then activated. World objects stand at screen pixels: the 3D ones
-/// on the rows y = 300 and y = 150 (the ballista's line), the 2D ones on the row y = 450.
+/// The game's scenes, built in code as the engine would load them: everything is made and wired
+/// under one inactive root, which is then activated. The first scene holds the managers, menus and
+/// HUD; "scene1", the location, is loaded with a slot. World objects stand at screen pixels: the 3D
+/// ones on the rows y = 300 and y = 150 (the ballista's line), the 2D ones on the row y = 450.
 /// </summary>
 public static class GameScene
 {
@@ -73,7 +74,6 @@ public static class GameScene
         add<GameSettings>("GameSettings", r);
         add<GameStates>("GameStates", r);
         add<Items>("Items", r);
-        make("VC_container", r);
 
         SoundManager sound = add<SoundManager>("SoundManager", r);
         sound.soundSource = sound.gameObject.AddComponent<AudioSource>();
@@ -192,7 +192,10 @@ public static class GameScene
         menu.dailyPrizeMenu = prize;
         menu.getHintsMenu = hintsMenu;
         menu.getCoinsMenu = coinsMenu;
-        menu.zoneGO = buildLocation(r, arrowMenu, inventory);
+
+        GameObject puzzle = make("puzzlePanel", prefabs.transform);
+        puzzle.AddComponent<CanvasPanelBasic>();
+        Host.registerScene("scene1", () => buildLocation(arrowMenu, inventory, puzzle));
 
         root.SetActive(true);
         return root;
@@ -344,11 +347,12 @@ public static class GameScene
         diary.pageIndTextGO = add<Text>("diaryPageInd", p);
     }
 
-    static GameObject buildLocation(Transform r, MenuGetArrowScript arrowMenu, InventoryManager inventory)
+    static GameObject buildLocation(MenuGetArrowScript arrowMenu, InventoryManager inventory, GameObject puzzle)
     {
-        GameObject zone = make("zone1", r);
+        GameObject zone = new GameObject("zone1");
         zone.SetActive(false);
         Transform z = zone.transform;
+        make("VC_container", z);
 
         LocationScriptBasic location = add<LocationScriptBasic>("LocationScriptBasic", z);
         location.mainCamera = add<Camera>("mainCamera", location.transform);
@@ -421,9 +425,6 @@ public static class GameScene
         page.currtState = 1;
         page.targetState = 1;
         page.diaryItemForAddID = Items.diaryItems.instruction0;
-
-        GameObject puzzle = make("puzzlePanel", prefabs.transform);
-        puzzle.AddComponent<CanvasPanelBasic>();
 
         Btn3d tumba = btn3d("tumba4door2", z, 470f);
         ShowCanvasPanel3d showPuzzle = tumba.gameObject.AddComponent<ShowCanvasPanel3d>();
@@ -552,6 +553,7 @@ public static class GameScene
         toNext.AddComponent<BoxCollider2D>().size = new Vector2(40f, 40f);
         toNext.AddComponent<BtnChangeLocation>().sound = 3;
 
+        zone.SetActive(true);
         return zone;
     }
 }

@@ -13,11 +13,16 @@ using UnityEngine.UI;
 public static class Player
 {
     /// <summary>
-    /// The first object of that name in the scene, shown or not.
+    /// The first object of that name in the loaded scenes, shown or not.
     /// </summary>
     public static GameObject find(string name)
     {
-        return find(GameScene.root.transform, name);
+        GameObject go = find(GameScene.root.transform, name);
+        foreach (GameObject scene in Host.loadedScenes)
+        {
+            if (!go) go = find(scene.transform, name);
+        }
+        return go;
     }
 
     static GameObject find(Transform t, string name)

@@ -1,5 +1,6 @@
 using System;
 using UnityEngine;
+using UnityEngine.SceneManagement;
 
 /// <summary>
 /// Main menu: starts, continues and deletes the save slots, keeps the language and opens the
@@ -11,7 +12,6 @@ public class MenuMain : MonoBehaviour
 
     public GameObject LocationPanelCanvasContainer;//puzzle panels of the location spawn here
     public GameObject menuPanelGO;
-    public GameObject zoneGO;//the location, shown once a slot is loaded
 
     public MenuDailyPrizeScript dailyPrizeMenu;
     public int dailyPrizeCount = 50;
@@ -109,13 +109,19 @@ public class MenuMain : MonoBehaviour
         HintManager.Instance.initStatesOnCurrGameSlot(slotInd);
 
         menuPanelGO.SetActive(false);
-        zoneGO.SetActive(true);
+        SceneManager.LoadScene(zoneSceneName(), LoadSceneMode.Additive);
         InventoryManager.Instance.showInHand();
     }
 
     public void backFromZone()
     {
         menuPanelGO.SetActive(true);
+        SceneManager.UnloadSceneAsync(zoneSceneName());
+    }
+
+    string zoneSceneName()
+    {
+        return GameSettings.Instance.getSceneName(GameSettings.Instance.getCurrSaveSlot().zoneInd);
     }
 
     public void showGetHintsMenu(bool isFromGame)

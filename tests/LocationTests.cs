@@ -136,7 +136,12 @@ public class LocationTests : SceneTest
         Assert.Equal(90f, kranModel.eulerAngles.z, 2);
         Assert.Equal(2, state(kranState));
 
-        restart();
+        press("InventoryManager", "backToMenuPressed");
+        newGame("1");
+        Assert.True(shown("matracModel"));
+        Assert.Equal(1, anim("door1Model"));
+        Assert.Equal(new Vector3(330f, 300f, 20f), find("kranModel").transform.position);
+        press("InventoryManager", "backToMenuPressed");
         continueSlot();
         Assert.False(shown("matracModel"));
         Assert.Equal(2, anim("door1Model"));
@@ -161,6 +166,7 @@ public class LocationTests : SceneTest
         restart();
         continueSlot();
         Assert.Equal((2, 1), (state(matrac_1), state(hleb_1)));
+        press("InventoryManager", "backToMenuPressed");
         newGame("1");
         Assert.Equal(1, state(matrac_1));
     }

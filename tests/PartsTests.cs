@@ -114,9 +114,9 @@ public class PartsTests : SceneTest
         holder.AddComponent<Btn2d>().addComponentChangeSate();
         Assert.Equal(doorStete1, holder.GetComponent<ChangeState>().actionID);
 
-        find("zone1").AddComponent<HintTestScript>();
-        find("zone1").AddComponent<MoveCameraToPoint>();
+        HintTestScript hintTest = new GameObject("hintTest").AddComponent<HintTestScript>();
+        MoveCameraToPoint cameraPoint = new GameObject("cameraPoint").AddComponent<MoveCameraToPoint>();
         Host.frame();
-        Assert.Null(find("zone1"));
+        Assert.False(hintTest.gameObject || cameraPoint.gameObject);
     }
 }

@@ -352,6 +352,22 @@ namespace UnityEngine
             for (int i = 0; i < frames; i++) Scene.frame();
         }
 
+        /// <summary>
+        /// What builds the scene of that name when it is loaded, and returns its root object.
+        /// </summary>
+        public static void registerScene(string name, Func<GameObject> build)
+        {
+            SceneManagement.SceneManager.builders[name] = build;
+        }
+
+        /// <summary>
+        /// The root objects of the scenes loaded now.
+        /// </summary>
+        public static IEnumerable<GameObject> loadedScenes
+        {
+            get { return SceneManagement.SceneManager.loaded.Values; }
+        }
+
         public static void mouseDown(Vector3 point)
         {
             Input.press(point);

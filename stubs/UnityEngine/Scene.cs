@@ -319,6 +319,7 @@ namespace UnityEngine
             started.Clear();
             coroutines.Clear();
             invokes.Clear();
+            SceneManagement.SceneManager.loaded.Clear();
             frameCount = 0;
         }
     }
@@ -380,6 +381,43 @@ namespace UnityEngine
             {
                 f.SetValue(to, remap(f.GetValue(from), map));
             }
+        }
+    }
+}
+
+namespace UnityEngine.SceneManagement
+{
+    public enum LoadSceneMode
+    {
+        Single,
+        Additive
+    }
+
+    /// <summary>
+    /// A scene is built by what the host registered under its name and kept by its root object;
+    /// loads are additive whatever the mode.
+    /// </summary>
+    public static class SceneManager
+    {
+        internal static readonly Dictionary<string, Func<GameObject>> builders = new Dictionary<string, Func<GameObject>>();
+        internal static readonly Dictionary<string, GameObject> loaded = new Dictionary<string, GameObject>();
+
+        public static void LoadScene(string sceneName, LoadSceneMode mode)
+        {
+            if (!builders.TryGetValue(sceneName, out Func<GameObject> build))
+            {
+                Debug.LogError("Scene '" + sceneName + "' couldn't be loaded because it has not been added to the build settings");
+                return;
+            }
+            loaded[sceneName] = build();
+        }
+
+        /// <summary>
+        /// The scene's root object goes at the end of the frame, as Destroy does.
+        /// </summary>
+        public static void UnloadSceneAsync(string sceneName)
+        {
+            if (loaded.Remove(sceneName, out GameObject root)) Object.Destroy(root);
         }
     }
 }
