@@ -95,23 +95,10 @@ public static class GameScene
         buildHints(r, textData);
         buildDiary(r);
 
-        // The daily prize panel comes before MenuMain, which shows it at its Start.
-        MenuDailyPrizeScript prize = add<MenuDailyPrizeScript>("MenuDailyPrize", r);
-        prize.gameObject.AddComponent<Animator>();
-        Transform p = prize.transform;
-        prize.s1Cloze = make("s1Cloze", p);
-        prize.s2Cloze = make("s2Cloze", p);
-        prize.s3Cloze = make("s3Cloze", p);
-        prize.s1Open = make("s1Open", p);
-        prize.s2Open = make("s2Open", p);
-        prize.s3Open = make("s3Open", p);
-        prize.coinsText = add<Text>("prizeCoins", p);
-        prize.showAnimAnimator = add<Animator>("prizeShowAnim", p);
-
         MenuGetArrowScript arrowMenu = add<MenuGetArrowScript>("MenuGetArrow", r);
         arrowMenu.gameObject.AddComponent<Animator>();
         arrowMenu.textData = textData;
-        p = arrowMenu.transform;
+        Transform p = arrowMenu.transform;
         arrowMenu.price1 = add<Text>("arrowPrice1", p);
         arrowMenu.price2 = add<Text>("arrowPrice2", p);
         arrowMenu.price3 = add<Text>("arrowPrice3", p);
@@ -189,9 +176,21 @@ public static class GameScene
         MenuMain menu = add<MenuMain>("MenuMain", r);
         menu.menuPanelGO = make("menuPanel", menu.transform);
         menu.LocationPanelCanvasContainer = make("LocationPanelCanvasContainer", menu.transform);
-        menu.dailyPrizeMenu = prize;
         menu.getHintsMenu = hintsMenu;
         menu.getCoinsMenu = coinsMenu;
+
+        MenuDailyPrizeScript prize = add<MenuDailyPrizeScript>("MenuDailyPrize", r);
+        prize.gameObject.AddComponent<Animator>();
+        p = prize.transform;
+        prize.s1Cloze = make("s1Cloze", p);
+        prize.s2Cloze = make("s2Cloze", p);
+        prize.s3Cloze = make("s3Cloze", p);
+        prize.s1Open = make("s1Open", p);
+        prize.s2Open = make("s2Open", p);
+        prize.s3Open = make("s3Open", p);
+        prize.coinsText = add<Text>("prizeCoins", p);
+        prize.showAnimAnimator = add<Animator>("prizeShowAnim", p);
+        menu.dailyPrizeMenu = prize;
 
         GameObject puzzle = make("puzzlePanel", prefabs.transform);
         puzzle.AddComponent<CanvasPanelBasic>();

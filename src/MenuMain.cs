@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 
@@ -33,9 +34,11 @@ public class MenuMain : MonoBehaviour
         currLang = PlayerPrefs.GetInt(CURR_LANG, 0);
     }
 
-    void Start()
+    IEnumerator Start()
     {
-        // The prize is offered on the first start of each day.
+        // The prize is offered on the first start of each day, a frame later: its panel takes its
+        // animator in its own Start.
+        yield return null;
         string today = DateTime.Today.ToString("yyyy-MM-dd");
         if (PlayerPrefs.GetString(DAILY_PRIZE_DAY) != today)
         {

@@ -53,18 +53,20 @@ namespace UnityEngine
         }
 
         /// <summary>
-        /// Calls a message by name, private or public, on the most derived class that has it; an
-        /// exception is written as an error line.
+        /// Calls a message by name, private or public, on the most derived class that has it, and
+        /// returns its result; an exception is written as an error line.
         /// </summary>
-        internal static void send(Component c, string message)
+        internal static object send(Component c, string message)
         {
             for (Type t = c.GetType(); t != null && t != typeof(MonoBehaviour); t = t.BaseType)
             {
                 MethodInfo m = t.GetMethod(message, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly, null, Type.EmptyTypes, null);
                 if (m == null) continue;
-                call(() => m.Invoke(c, null));
-                return;
+                object result = null;
+                call(() => result = m.Invoke(c, null));
+                return result;
             }
+            return null;
         }
 
         internal static void call(Action a)
@@ -280,7 +282,8 @@ namespace UnityEngine
             {
                 if (c.destroyed || started.Contains(c) || !awake.Contains(c) || !isEnabled(c) || !c.gameObject.activeInHierarchy) continue;
                 started.Add(c);
-                send(c, "Start");
+                // A Start that yields runs as a coroutine.
+                if (send(c, "Start") is IEnumerator routine) startCoroutine((MonoBehaviour)c, routine);
             }
             foreach (Component c in components.ToArray())
             {
