@@ -50,7 +50,8 @@ public static class Program
         }
         else if (words[0] == "press" && words.Length >= 3)
         {
-            object result = Player.press(go, words[2], words[3..]);
+            // "" is the empty text.
+            object result = Player.press(go, words[2], Array.ConvertAll(words[3..], w => w == "\"\"" ? "" : w));
             if (result != null) Console.WriteLine("= " + result);
         }
         else if (words[0] == "drag" && words.Length == 4)

@@ -382,11 +382,15 @@ public class GameStates : MonoBehaviour {
             Debug.Log(tkey + " " + i + " " + gameStatesValue[i].propValue);
     		debugVal[i] = new tempValToDebug();
     	}
+        // The hero starts from its defaults and the enemy list empty, with the slot's stored count.
+        heroPos = new HeroPosition();
+        enemiePosAr.Clear();
+        enemieCount = PlayerPrefs.GetInt(enemieCountKey + currGameSlot.ToString(), 0);
 	}
 
     /// <summary>
-    /// Clears state and hero x/y/z keys for the given slot; hero sit/alive and enemy keys under
-    /// that slot remain.
+    /// Clears state, hero and enemy count keys for the given slot; the enemies' position and type
+    /// keys remain.
     /// </summary>
     public void deleteSlot(int slotInd)
     {
@@ -415,6 +419,10 @@ public class GameStates : MonoBehaviour {
         if (PlayerPrefs.HasKey(tkeyPos))
         {
             PlayerPrefs.DeleteKey(tkeyPos);
+        }
+        foreach (string key in new string[] { heroSitOrStand_key, heroIsAlive_key, enemieCountKey })
+        {
+            PlayerPrefs.DeleteKey(key + slotInd.ToString());
         }
     }
 
@@ -581,9 +589,7 @@ public class GameStates : MonoBehaviour {
             // Example: the third new enemy in slot 1 gets "enemieNameKey" + "2" + "1" =
             // "enemieNameKey21".
             tName = enemieNameKey + enemieCount.ToString() + currGameSlot.ToString(); //придумали имя только для сохранения в PlayerPrefabs и в массиве
-            // Indexing by enemieCount assumes the list length and the count agree, which removals
-            // or a loaded count can break.
-            enemiePosAr[enemieCount].enemieName = tName; //enemieCount - зарезервированный номер для этого врага в  массиве
+            enemiePosAr[enemiePosAr.Count - 1].enemieName = tName;
             enemieCount++;
 
             tkeyTemp = enemieCountKey + currGameSlot.ToString();
@@ -660,8 +666,8 @@ public class GameStates : MonoBehaviour {
     }
 
     /// <summary>
-    /// Returns the name for the first entry with isEmpty 0, built from its list index, or an empty
-    /// string when the list is empty.
+    /// Returns the name of the first entry with isEmpty 0, or an empty string when the list is
+    /// empty.
     /// </summary>
     public string getEnemieName()
     {
@@ -670,7 +676,7 @@ public class GameStates : MonoBehaviour {
         {
             if(enemiePosAr[i].isEmpty == 0)
             {
-                _name = enemieNameKey + i.ToString() + currGameSlot.ToString();
+                _name = enemiePosAr[i].enemieName;
                 break;
             }
         }

@@ -79,22 +79,31 @@ public class BallistaTests : SceneTest
         Assert.Null(find("skull"));
     }
 
+    static GameStates states { get { return GameStates.Instance; } }
+
     [Fact]
-    public void heroAndEnemyPositionsAreKeptPerSlot()
+    public void heroAndEnemyRecordsAreKeptPerSlot()
     {
         press("GameStates", "setHeroPos", "balista", "false", "2");
-        string name = (string)press("GameStates", "setEnemiePos", "", "enemie", "1");
-        Assert.Equal("enemieNameKey00", name);
-        Assert.Equal("enemieNameKey00", GameStates.Instance.getEnemieName());
-        press("GameStates", "setEnemiePos", "", "balista", "1");
-        press("GameStates", "removeEnemie", "enemieNameKey10");
+        string first = (string)press("GameStates", "setEnemiePos", "", "enemie", "1");
+        string second = (string)press("GameStates", "setEnemiePos", "", "balista", "1");
+        press("GameStates", "removeEnemie", first);
+        Assert.Equal(("enemieNameKey00", "enemieNameKey10"), (first, second));
+        Assert.Equal((1, second), (states.GetEnemiesCount(), states.getEnemieName()));
+
+        press("InventoryManager", "backToMenuPressed");
+        newGame("1");
+        Assert.Equal((Vector3.zero, 1, 1, 0), (states.GetHeroPos(), states.GetHeroIsAlive(), states.GetHeroSitOrStand(), states.GetEnemiesCount()));
 
         restart();
         continueSlot();
+        Assert.Equal((new Vector3(540f, 150f, 10f), 0, 2), (states.GetHeroPos(), states.GetHeroIsAlive(), states.GetHeroSitOrStand()));
+        press("GameStates", "setEnemiePos", "", "enemie", "1");
+        Assert.Equal(2, states.GetEnemiesCount());
+        Assert.Equal(900f, PlayerPrefs.GetFloat("enemiePosKey_x" + first + "0"));
 
-        Assert.Equal(new Vector3(540f, 150f, 10f), GameStates.Instance.GetHeroPos());
-        Assert.Equal((0, 2), (GameStates.Instance.GetHeroIsAlive(), GameStates.Instance.GetHeroSitOrStand()));
-        Assert.Equal(1, GameStates.Instance.GetEnemiesCount());
-        Assert.Equal(900f, PlayerPrefs.GetFloat("enemiePosKey_x" + name + "0"));
+        press("InventoryManager", "backToMenuPressed");
+        newGame();
+        Assert.Equal((Vector3.zero, 1, 1, 0), (states.GetHeroPos(), states.GetHeroIsAlive(), states.GetHeroSitOrStand(), states.GetEnemiesCount()));
     }
 }
