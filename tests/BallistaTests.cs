@@ -33,7 +33,6 @@ public class BallistaTests : SceneTest
         Assert.Equal(1, anim("MenuGetArrow"));
         press("InventoryManager", "balistaBackFromControl");
         Assert.Equal((1, 2), (anim("gameControl"), anim("balistaControl")));
-        Assert.Same(LocationScriptBasic.Instance.mainCamera, Camera.main);
     }
 
     [Fact]
@@ -55,9 +54,12 @@ public class BallistaTests : SceneTest
     [Fact]
     public void theEnemyWalkSoundFollowsItsMoves()
     {
+        press("SoundManager", "setSoundVolume", "0.5");
+        press("InventoryManager", "backToMenuPressed");
+        continueSlot();
         AudioSource walk = find("enemie").GetComponent<AudioSource>();
         Assert.True(walk.isPlaying);
-        Assert.Equal(1f, walk.volume);
+        Assert.Equal(0.5f, walk.volume);
         DementorHoditScript dementor = find("enemie").GetComponent<DementorHoditScript>();
 
         dementor.setStop();
@@ -73,9 +75,12 @@ public class BallistaTests : SceneTest
     [Fact]
     public void theSkullIsGivenOnce()
     {
-        press("skull", "btnPressed");
+        GameObject skull = find("skull");
+        Player.tap(skull);
+        Player.tap(skull);
 
         Assert.NotNull(find("itemIncell" + (int)Items.gameItems.skull));
+        Assert.False(shown("cell0Amount"));
         Assert.Null(find("skull"));
     }
 

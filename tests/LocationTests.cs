@@ -14,6 +14,11 @@ public class LocationTests : SceneTest
     [Fact]
     public void tapped3dObjectsRunTheirActionsThenTheirEvent()
     {
+        Host.pointerOverUI = true;
+        tap("matrac");
+        Assert.Equal(1, state(matrac_1));
+        Host.pointerOverUI = false;
+
         tap("matrac");
         Assert.Equal(2, state(matrac_1));
         Assert.Null(find("itemIncell2"));
@@ -39,10 +44,6 @@ public class LocationTests : SceneTest
 
         tap("kniga");
         Assert.Single(DiaryManager.Instance.items);
-
-        tap("skull");
-        Assert.NotNull(find("itemIncell" + (int)skull));
-        Assert.Null(find("skull"));
     }
 
     [Fact]

@@ -70,17 +70,14 @@ public class MenuTests : SceneTest
         newGame();
         tap("tumba4door2");
         Assert.NotNull(find("puzzlePanel(Clone)"));
-        Vector3 matrac = find("matrac").transform.position;
+        GameObject matrac = find("matrac");
 
         press("InventoryManager", "backToMenuPressed");
 
         Assert.Equal((3, 3, 3), (anim("gameControl"), anim("cellPanel"), anim("balistaControl")));
         Assert.True(shown("menuPanel"));
         Assert.Null(find("puzzlePanel(Clone)"));
-        Host.mouseDown(matrac);
-        Host.frame();
-        Host.mouseUp(matrac);
-        Host.run(0.1f);
+        Player.tap(matrac);
         Assert.Equal(1, state(matrac_1));
     }
 

@@ -40,6 +40,14 @@ public class PartsTests : SceneTest
     }
 
     [Fact]
+    public void aChangeLocationButtonPlaysItsSound()
+    {
+        silence();
+        tap("toNextLocation");
+        Assert.Equal("sound3", playing());
+    }
+
+    [Fact]
     public void allRotateMoveTurnsAndMovesFromWhereItIs()
     {
         int ends = 0;

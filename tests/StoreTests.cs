@@ -80,6 +80,7 @@ public class StoreTests : SceneTest
         Assert.Equal("600", text("livesTimeToAdd"));
 
         press("MenuGetLives", "pressedBtnRewardVideo");
+        Assert.Equal((5, 1, 600), (account.livesCount, account.waitLives, account.timeToAddLive));
         press("MenuGetLives", "pressedBtnPurch1");
         Assert.Equal(5, account.livesCount);
         BillingStore.setPaidForTest(true);
@@ -151,13 +152,13 @@ public class SettingsTests : SceneTest
         newGame();
         press("SoundManager", "setSoundVolume", "0.4");
         silence();
-        tap("toNextLocation");
+        press("SoundManager", "PlaySound", "3");
         Assert.Equal("sound3", playing());
         Assert.Equal(0.4f, SoundManager.Instance.soundSource.volume);
 
         press("SoundManager", "changeSoundMuted");
         press("SoundManager", "changeMusicMuted");
-        tap("toNextLocation");
+        press("SoundManager", "PlaySound", "3");
         Assert.Null(playing());
         Assert.False(SoundManager.Instance.musicSource.isPlaying);
 
