@@ -53,7 +53,6 @@ public class MenuMain : MonoBehaviour
         return currLang;
     }
 
-    //triggered
     public void setLang(int lang)
     {
         currLang = lang;

@@ -42,7 +42,7 @@ namespace DigitalRuby.Tween
         }
     }
 
-    public class TweenRunner : MonoBehaviour
+    internal class TweenRunner : MonoBehaviour
     {
         internal readonly Dictionary<object, Vector3Tween> tweens = new Dictionary<object, Vector3Tween>();
 

@@ -41,7 +41,6 @@ namespace UnityEngine
         }
 
         public static Vector3 zero { get { return new Vector3(0f, 0f, 0f); } }
-        public static Vector3 one { get { return new Vector3(1f, 1f, 1f); } }
         public static Vector3 forward { get { return new Vector3(0f, 0f, 1f); } }
 
         public float magnitude { get { return (float)Math.Sqrt(x * x + y * y + z * z); } }
@@ -232,6 +231,5 @@ namespace UnityEngine
             this.a = a;
         }
 
-        public static Color white { get { return new Color(1f, 1f, 1f, 1f); } }
     }
 }

@@ -61,11 +61,6 @@ namespace UnityEngine
             Scene.destroyLater(obj);
         }
 
-        public static T Instantiate<T>(T original) where T : Object
-        {
-            return Instantiate(original, null);
-        }
-
         public static T Instantiate<T>(T original, Transform parent) where T : Object
         {
             if (isNull(original)) throw new ArgumentException("The Object you want to instantiate is null.");
@@ -94,7 +89,6 @@ namespace UnityEngine
         bool isActive = true;
 
         public Transform transform { get; }
-        public GameObject gameObject { get { return this; } }
 
         public GameObject(string name)
         {
@@ -127,12 +121,7 @@ namespace UnityEngine
 
         public T AddComponent<T>() where T : Component
         {
-            return (T)AddComponent(typeof(T));
-        }
-
-        public Component AddComponent(Type type)
-        {
-            Component c = (Component)Activator.CreateInstance(type);
+            T c = Activator.CreateInstance<T>();
             c.owner = this;
             Serializer.fillDefaults(c);
             components.Add(c);
@@ -146,7 +135,7 @@ namespace UnityEngine
             return (T)(object)GetComponent(typeof(T));
         }
 
-        public Component GetComponent(Type type)
+        internal Component GetComponent(Type type)
         {
             foreach (Component c in components)
             {
@@ -195,11 +184,6 @@ namespace UnityEngine
         {
             return owner.GetComponent<T>();
         }
-
-        public Component GetComponent(Type type)
-        {
-            return owner.GetComponent(type);
-        }
     }
 
     public class Behaviour : Component
@@ -243,18 +227,12 @@ namespace UnityEngine
 
     public class Transform : Component, IEnumerable
     {
-        Transform parentTransform;
+        internal Transform parent;
         internal readonly List<Transform> children = new List<Transform>();
 
         public Vector3 localPosition;
         public Quaternion rotation = Quaternion.identity;
-        public Vector3 localScale = Vector3.one;
-
-        public Transform parent
-        {
-            get { return parentTransform; }
-            set { SetParent(value); }
-        }
+        public Vector3 localScale = new Vector3(1f, 1f, 1f);
 
         public int childCount { get { return children.Count; } }
 
@@ -268,8 +246,8 @@ namespace UnityEngine
         /// </summary>
         public Vector3 position
         {
-            get { return parentTransform == null ? localPosition : parentTransform.position + localPosition; }
-            set { localPosition = parentTransform == null ? value : value - parentTransform.position; }
+            get { return parent == null ? localPosition : parent.position + localPosition; }
+            set { localPosition = parent == null ? value : value - parent.position; }
         }
 
         public Vector3 eulerAngles
@@ -291,8 +269,8 @@ namespace UnityEngine
         public void SetParent(Transform newParent)
         {
             bool was = gameObject.activeInHierarchy;
-            if (parentTransform != null) parentTransform.children.Remove(this);
-            parentTransform = newParent;
+            if (parent != null) parent.children.Remove(this);
+            parent = newParent;
             if (newParent != null) newParent.children.Add(this);
             Scene.activeChanged(gameObject, was);
         }

@@ -34,8 +34,8 @@ namespace UnityEngine
 
     public struct Ray
     {
-        public Vector3 origin;
-        public Vector3 direction;
+        internal Vector3 origin;
+        internal Vector3 direction;
 
         public Ray(Vector3 origin, Vector3 direction)
         {
@@ -50,8 +50,7 @@ namespace UnityEngine
 
     public class BoxCollider : Collider
     {
-        public Vector3 center;
-        public Vector3 size = Vector3.one;
+        public Vector3 size = new Vector3(1f, 1f, 1f);
     }
 
     public class Collider2D : Component
@@ -65,7 +64,7 @@ namespace UnityEngine
 
     public struct RaycastHit
     {
-        public Collider collider;
+        internal Collider collider;
 
         public Transform transform { get { return collider ? collider.transform : null; } }
     }
@@ -96,7 +95,7 @@ namespace UnityEngine
             {
                 BoxCollider box = go.GetComponent<BoxCollider>();
                 if (!box || !go.activeInHierarchy) continue;
-                Vector3 c = go.transform.position + box.center;
+                Vector3 c = go.transform.position;
                 float[] o = { origin.x, origin.y, origin.z };
                 float[] dir = { d.x, d.y, d.z };
                 float[] min = { c.x - box.size.x / 2, c.y - box.size.y / 2, c.z - box.size.z / 2 };

@@ -69,11 +69,6 @@ namespace UnityEngine
             Console.WriteLine(message);
         }
 
-        public static void LogWarning(object message)
-        {
-            Console.WriteLine("Warning: " + message);
-        }
-
         public static void LogError(object message)
         {
             Console.WriteLine("Error: " + message);
@@ -126,7 +121,6 @@ namespace UnityEngine
 
         public static bool HasKey(string key) { return prefs.ContainsKey(key); }
         public static void DeleteKey(string key) { prefs.Remove(key); }
-        public static void DeleteAll() { prefs.Clear(); }
         public static void SetInt(string key, int value) { prefs[key] = value; }
         public static void SetFloat(string key, float value) { prefs[key] = value; }
         public static void SetString(string key, string value) { prefs[key] = value; }
@@ -391,7 +385,6 @@ namespace UnityEngine
             EventSystems.EventTrigger trigger = go.GetComponent<EventSystems.EventTrigger>();
             if (!trigger) return;
             EventSystems.PointerEventData data = new EventSystems.PointerEventData(EventSystems.EventSystem.current);
-            data.position = Input.mousePosition;
             foreach (EventSystems.EventTrigger.Entry entry in trigger.triggers.ToArray())
             {
                 if (entry.eventID == EventSystems.EventTriggerType.PointerDown) Scene.call(() => entry.callback.Invoke(data));

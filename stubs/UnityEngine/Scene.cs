@@ -146,7 +146,7 @@ namespace UnityEngine
                 {
                     if (!(c is Transform)) destroyNow(c);
                 }
-                go.transform.parent = null;
+                go.transform.SetParent(null);
                 objects.Remove(go);
                 go.transform.destroyed = true;
                 go.destroyed = true;
