@@ -230,6 +230,5 @@ namespace UnityEngine
             this.b = b;
             this.a = a;
         }
-
     }
 }
