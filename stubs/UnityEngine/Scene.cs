@@ -392,13 +392,12 @@ namespace UnityEngine.SceneManagement
 {
     public enum LoadSceneMode
     {
-        Single,
         Additive
     }
 
     /// <summary>
     /// A scene is built by what the host registered under its name and kept by its root object;
-    /// loads are additive whatever the mode.
+    /// loads are additive.
     /// </summary>
     public static class SceneManager
     {
