@@ -473,7 +473,7 @@ public static class GameScene
         {
             new StateValue { value = 1, actState = true },
             new StateValue { value = 2, actState = false, sound = 6 },
-            new StateValue { value = 3, actState = false },
+            new StateValue { value = 3, actState = false, actionDelay = 1f },
         };
 
         AnimatorPropSkinComponent doorProp = make("door1Prop", z).AddComponent<AnimatorPropSkinComponent>();

@@ -61,13 +61,14 @@ public class ActivePropSkinComponentInPlay : BasicSkinComponent
 
 	IEnumerator setActiveState(bool _sctState, float actionDelay){
 		yield return new WaitForEndOfFrame();
+		// A newer change cancels a pending delayed one, so only the latest state is applied.
+		if(inWaitActionDelrayCorooutine == true){
+			StopCoroutine(waitActionDewlayCoroutine);
+			inWaitActionDelrayCorooutine = false;
+		}
 		if (actionDelay == 0f) {
 			targetGO.SetActive (_sctState);
 		} else {
-			// A newer delayed change cancels a pending one, so only the latest state is applied.
-			if(inWaitActionDelrayCorooutine == true){
-				StopCoroutine(waitActionDewlayCoroutine);
-			}
 			inWaitActionDelrayCorooutine = true;
 			this.waitActionDewlayCoroutine = StartCoroutine (waitActionDewlay (_sctState, actionDelay));
 		}

@@ -147,6 +147,11 @@ public class LocationTests : SceneTest
         Assert.False(shown("matracModel"));
         Assert.Equal(2, anim("door1Model"));
         Assert.Equal(new Vector3(330f, 340f, 20f), find("kranModel").transform.position);
+
+        tap("matrac");
+        setState(matrac_1, 1);
+        Host.run(1.1f);
+        Assert.True(shown("matracModel"));
     }
 
     [Fact]
