@@ -19,6 +19,9 @@ public class BtnStepScript : MonoBehaviour
     {
         string objNameToListeningPress = gameObject.transform.name;
         EventManager.StopListening(objNameToListeningPress, touchMeAction);
+        // Disabling stops mayPressToTrue, so the button is released here.
+        mayPress = true;
+        GetComponent<Animator>().SetInteger("state", 0);
     }
 
     /// <summary>

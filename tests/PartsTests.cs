@@ -24,6 +24,14 @@ public class PartsTests : SceneTest
         tap("stepBtn");
         Host.run(0.2f);
         Assert.Equal(40f, find("shkafDoor").transform.localPosition.y);
+
+        GameObject step = find("stepBtn");
+        tap("stepBtn");
+        step.SetActive(false);
+        step.SetActive(true);
+        tap("stepBtn");
+        Host.run(0.2f);
+        Assert.Equal(80f, find("shkafDoor").transform.localPosition.y);
     }
 
     [Fact]
