@@ -28,8 +28,7 @@ public class DiaryManager : MonoBehaviour
     public List<GameObject> items = new List<GameObject>();
 
     /// <summary>
-    /// Pages are numbered from 1, so items must hold at least currPage entries before the panel is
-    /// opened or the index below is out of range.
+    /// Pages are numbered from 1; with no pages collected the panel opens with none shown.
     /// </summary>
     public void showDiaryPanel()
     {
@@ -62,7 +61,10 @@ public class DiaryManager : MonoBehaviour
         {
             childGO.SetActive(false);
         }
-        items[currPage - 1].SetActive(true);
+        if (getPageCount() > 0)
+        {
+            items[currPage - 1].SetActive(true);
+        }
 
         //last point processing
         if (currPage > 1)

@@ -68,6 +68,10 @@ public class HudTests : SceneTest
     [Fact]
     public void theDiaryPagesThroughPagesAddedOnce()
     {
+        press("DiaryManager", "showDiaryPanel");
+        Assert.True(shown("diaryPanel"));
+        Assert.False(shown("diaryRight"));
+
         tap("kniga");
         tap("kniga");
         tap("kniga2");
