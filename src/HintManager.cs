@@ -255,15 +255,11 @@ public class HintManager : MonoBehaviour
         backPanel.SetActive(false);
     }
 
-    /// <summary>
-    /// Uses actionCount, which is 0 until initStatesOnCurrGameSlot has run once, so before that
-    /// only the current-action key is removed.
-    /// </summary>
     public void deleteSlot(int slotInd)
     {
         Debug.Log("deleteSlot" + slotInd);
 
-        for (int i = 0; i < actionCount; i++)
+        for (int i = 0; i < actionList.Length; i++)
         {
             if (PlayerPrefs.HasKey(IS_ACTION_COMPLETE + slotInd.ToString() + i.ToString()))
             {

@@ -326,9 +326,7 @@ public class InventoryManager : MonoBehaviour
 
     public void deleteSlot(int slotInd)
     {
-        // cellCount is set only by initStatesOnCurrGameSlot, so this removes nothing before the
-        // first slot load.
-        for (int i = 0; i < cellCount; i++)
+        for (int i = 0; i < cellGO.Length; i++)
         {
             if (PlayerPrefs.HasKey("cellState" + slotInd.ToString() + i.ToString()))
             {

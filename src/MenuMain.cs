@@ -90,15 +90,8 @@ public class MenuMain : MonoBehaviour
         GameSettings.Instance.deleteSlot(slotInd);
     }
 
-    /// <summary>
-    /// InventoryManager and HintManager learn their cell and step counts when they load a slot, so
-    /// they load it before its leftovers are deleted.
-    /// </summary>
     void clearSlot(int slotInd)
     {
-        InventoryManager.Instance.initStatesOnCurrGameSlot(slotInd);
-        HintManager.Instance.initStatesOnCurrGameSlot(slotInd);
-
         GameStates.Instance.deleteSlot(slotInd);
         HintManager.Instance.deleteSlot(slotInd);
         InventoryManager.Instance.deleteSlot(slotInd);

@@ -55,6 +55,7 @@ public class MenuTests : SceneTest
         tap("matrac");
         GameSettings.Instance.enemieKilled();
 
+        restart();
         press("MenuMain", "deleteSlotPressed", "0");
 
         SaveSlotState slot = GameSettings.Instance.getSaveSlot(0);
