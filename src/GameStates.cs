@@ -588,7 +588,10 @@ public class GameStates : MonoBehaviour {
             enemiePosAr.Add(new EnemiePosition());
             // Example: the third new enemy in slot 1 gets "enemieNameKey" + "2" + "1" =
             // "enemieNameKey21".
-            tName = enemieNameKey + enemieCount.ToString() + currGameSlot.ToString(); //придумали имя только для сохранения в PlayerPrefabs и в массиве
+            // A number still used by a listed enemy is skipped, so names stay unique after a removal.
+            int tNum = enemieCount;
+            while (enemiePosAr.Exists(e => e.enemieName == enemieNameKey + tNum.ToString() + currGameSlot.ToString())) tNum++;
+            tName = enemieNameKey + tNum.ToString() + currGameSlot.ToString(); //придумали имя только для сохранения в PlayerPrefabs и в массиве
             enemiePosAr[enemiePosAr.Count - 1].enemieName = tName;
             enemieCount++;
 

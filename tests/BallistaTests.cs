@@ -95,6 +95,7 @@ public class BallistaTests : SceneTest
         press("GameStates", "removeEnemie", first);
         Assert.Equal(("enemieNameKey00", "enemieNameKey10"), (first, second));
         Assert.Equal((1, second), (states.GetEnemiesCount(), states.getEnemieName()));
+        Assert.Equal("enemieNameKey20", press("GameStates", "setEnemiePos", "", "enemie", "1"));
 
         press("InventoryManager", "backToMenuPressed");
         newGame("1");
@@ -104,7 +105,7 @@ public class BallistaTests : SceneTest
         continueSlot();
         Assert.Equal((new Vector3(540f, 150f, 10f), 0, 2), (states.GetHeroPos(), states.GetHeroIsAlive(), states.GetHeroSitOrStand()));
         press("GameStates", "setEnemiePos", "", "enemie", "1");
-        Assert.Equal(2, states.GetEnemiesCount());
+        Assert.Equal(3, states.GetEnemiesCount());
         Assert.Equal(900f, PlayerPrefs.GetFloat("enemiePosKey_x" + first + "0"));
 
         press("InventoryManager", "backToMenuPressed");
