@@ -39,7 +39,7 @@ public class AllRotateMove : MonoBehaviour
 
      
         // When a rotation is already running, it restarts from its old target and the new target
-        // is taken from the current angles.
+        // is taken from there.
         if (needRotate)
         {
             startRotation = targetRotation;
@@ -50,9 +50,9 @@ public class AllRotateMove : MonoBehaviour
         }
 
 
-        targetRotation = Quaternion.Euler(transform.eulerAngles.x + _x,
-            transform.eulerAngles.y + _y,
-            transform.eulerAngles.z + _z);
+        targetRotation = Quaternion.Euler(startRotation.eulerAngles.x + _x,
+            startRotation.eulerAngles.y + _y,
+            startRotation.eulerAngles.z + _z);
 
         speedRotate = _speed;
         needRotate = true;
@@ -73,9 +73,9 @@ public class AllRotateMove : MonoBehaviour
             startPosition = transform.localPosition;
         }
 
-        targetPosition = new Vector3(transform.localPosition.x + _x,
-            transform.localPosition.y + _y,
-            transform.localPosition.z + _z);
+        targetPosition = new Vector3(startPosition.x + _x,
+            startPosition.y + _y,
+            startPosition.z + _z);
 
 
         speedMove = _speed;

@@ -65,8 +65,9 @@ public class PartsTests : SceneTest
         press("shkafDoor", "rotateTo", "0", "90", "0");
         Host.run(1.5f);
         Assert.InRange(door.transform.eulerAngles.y, 40f, 50f);
-        Host.run(1.6f);
-        Assert.Equal(90f, door.transform.eulerAngles.y, 2);
+        press("shkafDoor", "rotateTo", "0", "90", "0");
+        Host.run(3.1f);
+        Assert.Equal(180f, door.transform.eulerAngles.y, 2);
         press("shkafDoor", "moveTo", "5", "0", "0");
         Host.run(0.2f);
 
