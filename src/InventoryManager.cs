@@ -169,8 +169,10 @@ public class InventoryManager : MonoBehaviour
                 itemAmount[iCell]--;
                 PlayerPrefs.SetInt("itemAmount" + currGameSlot.ToString() + iCell.ToString(), itemAmount[iCell]);
                 cellGO[iCell].GetComponent<cellScript>().setAmount(itemAmount[iCell]);
-                // The hand counter gets this cell's amount even when a different item is in hand.
-                inHandGO.GetComponent<InvInHandScript>().setAmount(itemAmount[iCell]);
+                if (inHandItemInd == _itemInd)
+                {
+                    inHandGO.GetComponent<InvInHandScript>().setAmount(itemAmount[iCell]);
+                }
 
                 // At zero the cell is cleared and the hand emptied, whatever was selected, so a
                 // used-up item never stays in hand.
@@ -184,6 +186,10 @@ public class InventoryManager : MonoBehaviour
                     inHandGO.GetComponent<InvInHandScript>().setItemImage(0);
                     // State 2 is the plain, unselected cell look; itemPrecced sets 1 for selected.
                     cellGO[iCell].GetComponent<cellScript>().setState(2);
+                    if (cellSelectedInd != -1)
+                    {
+                        cellGO[cellSelectedInd].GetComponent<cellScript>().setState(2);
+                    }
                     cellSelectedInd = -1;
                 }
 

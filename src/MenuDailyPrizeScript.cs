@@ -17,7 +17,7 @@ public class MenuDailyPrizeScript : MonoBehaviour
     [SerializeField] public Text coinsText;
     /// <summary>
     /// Set on the first chest press so later presses neither grant coins again nor open a second
-    /// chest.
+    /// chest; show clears it.
     /// </summary>
     bool isOpenSunduk = false;
 
@@ -38,6 +38,7 @@ public class MenuDailyPrizeScript : MonoBehaviour
     public void show(int _prizeCount)
     {
         prizeCount = _prizeCount;
+        isOpenSunduk = false;
         coinsText.text = "+ " + prizeCount.ToString();
         s1Cloze.SetActive(true);
         s2Cloze.SetActive(true);

@@ -88,7 +88,7 @@ public class MenuGetArrowScript : MonoBehaviour
     {
         InventoryManager.Instance.resumeGame();
         animator.SetInteger("intPar", 2);
-        isShow = true;
+        isShow = false;
     }
 
     public void pressedBtnPurch1() //triggered

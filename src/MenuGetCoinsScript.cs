@@ -84,7 +84,7 @@ public class MenuGetCoinsScript : MonoBehaviour
     public void hide()
     {
         animator.SetInteger("intPar", 2);
-        isShow = true;
+        isShow = false;
     }
 
     public void pressedBtnPurch1() //triggered
