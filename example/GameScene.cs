@@ -483,7 +483,7 @@ public static class GameScene
         doorProp.stateValue = new StateValueAnimator[]
         {
             new StateValueAnimator { value = 1, animatorState = 1 },
-            new StateValueAnimator { value = 2, animatorState = 1 },
+            new StateValueAnimator { value = 2, animatorState = 1, animationDelay = 0.5f },
             new StateValueAnimator { value = 3, animatorState = 2, sound = 7 },
         };
 

@@ -14,6 +14,7 @@ public class AnimatorPropSkinComponentInPlay : BasicSkinComponent
 	public GameObject targetGO;
 
 	bool isOnStart = false;
+	Coroutine animatorActionCoroutine;
 
 
 	public AnimatorPropSkinComponentInPlay(){}
@@ -44,7 +45,7 @@ public class AnimatorPropSkinComponentInPlay : BasicSkinComponent
 							if(stateValue[i].needDelayOnStart == true){
 								// On start the delayed coroutine still plays the sound, since
 								// isHeroMadeEvent defaults to true there.
-								StartCoroutine(animatorAction (anSt, stateValue[i].animationDelay, stateValue[i].sound));
+								animatorActionCoroutine = StartCoroutine(animatorAction (anSt, stateValue[i].animationDelay, stateValue[i].sound));
 							}
 							else{
 								targetGO.GetComponent<Animator>().SetInteger(animatorParameterName, anSt);
@@ -53,6 +54,10 @@ public class AnimatorPropSkinComponentInPlay : BasicSkinComponent
 							}
 						}
 						else{
+							// A newer change cancels a pending delayed one.
+							if(animatorActionCoroutine != null){
+								StopCoroutine(animatorActionCoroutine);
+							}
 							//без задержки вдруг не подойдет для обратного переключения
 							if(stateValue[i].animationDelay == 0f){
 								// Immediate switch plays the sound regardless of isHeroMadeEvent.
@@ -62,7 +67,7 @@ public class AnimatorPropSkinComponentInPlay : BasicSkinComponent
 								}
 							}
 							else{
-								StartCoroutine(animatorAction (stateValue[i].animatorState, stateValue[i].animationDelay, stateValue[i].sound, isHeroMadeEvent));
+								animatorActionCoroutine = StartCoroutine(animatorAction (stateValue[i].animatorState, stateValue[i].animationDelay, stateValue[i].sound, isHeroMadeEvent));
 							}
 						}
 					}

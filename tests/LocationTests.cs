@@ -123,6 +123,7 @@ public class LocationTests : SceneTest
         Assert.False(shown("matracModel"));
         Assert.Equal("sound6", playing());
 
+        setState(doorStete1, 2);
         setState(doorStete1, 3);
         Assert.Equal(2, anim("door1Model"));
         Assert.Equal("sound7", playing());
@@ -136,6 +137,7 @@ public class LocationTests : SceneTest
         Assert.Equal(new Vector3(330f, 340f, 20f), kranModel.position);
         Assert.Equal(90f, kranModel.eulerAngles.z, 2);
         Assert.Equal(2, state(kranState));
+        Assert.Equal(2, anim("door1Model"));
 
         press("InventoryManager", "backToMenuPressed");
         newGame("1");
