@@ -17,7 +17,7 @@ public class EnemieDeadTransparentFade : MonoBehaviour
 		// Destroys the whole GameObject four seconds later, independent of how long the animation
 		// actually runs.
 		yield return new WaitForSeconds(4f);
-		Object.Destroy(base.gameObject);
+		Destroy(gameObject);
 	}
 
 	private void Start()

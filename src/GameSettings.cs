@@ -198,11 +198,11 @@ public class GameSettings : MonoBehaviour
 
 		// Picks the larger of the two ratios against a 1024x576 reference so the whole reference
 		// area fits on screen. For example, 2048x1536 gives 0.5 against 0.375, so screenK is 0.5.
-		if ((float)1024 / (float)Screen.width > 
-			(float)576 / (float)Screen.height) {
-			screenK = (float)1024 / (float)Screen.width;
+		if (1024f / Screen.width > 
+			576f / Screen.height) {
+			screenK = 1024f / Screen.width;
 		} else {
-			screenK = (float)576 / (float)Screen.height;
+			screenK = 576f / Screen.height;
 		}
 
 	}

@@ -479,7 +479,7 @@ public class HintManager : MonoBehaviour
             // Prefab path is built from the enum value, e.g. itemToUse 23 loads
             // "InventoryItems/item23".
             itemPrefab = Resources.Load("InventoryItems/item" + ((int)itemData.itemToUse).ToString()) as GameObject;
-            itemGO = Instantiate(itemPrefab, itemContainer.transform) as GameObject;
+            itemGO = Instantiate(itemPrefab, itemContainer.transform);
             itemGO.transform.localPosition = new Vector3(0f, 0f, 0f);
         }
 
@@ -497,7 +497,7 @@ public class HintManager : MonoBehaviour
         for (int i = 0; i < indicatorCount; i++)
         {
             indicatorPrefab = Resources.Load("hints/" + itemData.indicatorItem[i].indicatorName) as GameObject;
-            indicatorGO[i] = Instantiate(indicatorPrefab, indicatorContainer.transform) as GameObject;
+            indicatorGO[i] = Instantiate(indicatorPrefab, indicatorContainer.transform);
             indicatorGO[i].transform.localPosition = itemData.indicatorItem[i].indicatorPos;
             indicatorGO[i].transform.rotation = itemData.indicatorItem[i].indicatprRot;
         }
@@ -508,7 +508,7 @@ public class HintManager : MonoBehaviour
             panelPrefab = Resources.Load("hints/" + itemData.canvasPanelName) as GameObject;
 
             Destroy(panelGO);
-            panelGO = Instantiate(panelPrefab, panelContainer.transform) as GameObject;
+            panelGO = Instantiate(panelPrefab, panelContainer.transform);
         }
 
     }

@@ -93,7 +93,7 @@ public class InventoryManager : MonoBehaviour
 
 
                 GameObject go1 = Resources.Load("InventoryItems/item" + _itemInd.ToString()) as GameObject;
-                GameObject Tempitem = Instantiate(go1, itemAnimContainer.transform) as GameObject;
+                GameObject Tempitem = Instantiate(go1, itemAnimContainer.transform);
                 // The flying copy starts where the last touch or click happened, then moves toward
                 // this object and on to the hand slot.
                 Tempitem.transform.position = Input.mousePosition;
@@ -134,7 +134,7 @@ public class InventoryManager : MonoBehaviour
                 PlayerPrefs.Save();
 
                 GameObject go1 = Resources.Load("InventoryItems/item" + _itemInd.ToString()) as GameObject;
-                GameObject Tempitem = Instantiate(go1, itemAnimContainer.transform) as GameObject;
+                GameObject Tempitem = Instantiate(go1, itemAnimContainer.transform);
                 Tempitem.transform.position = Input.mousePosition;
                  // бегущая стрелочка
                 Tempitem.AddComponent<ItenAnimOnTakeScript>();
@@ -143,7 +143,7 @@ public class InventoryManager : MonoBehaviour
 
 
                 //созлдание предметов в ячейке
-                GameObject go2 = Instantiate(go1, itemInPanelContainer.transform) as GameObject;
+                GameObject go2 = Instantiate(go1, itemInPanelContainer.transform);
                 go2.name = "itemIncell" + _itemInd.ToString();
                 go2.transform.position = cellGO[iCell].transform.position;
                 // The panel copy is stored by item id rather than by cell, because removal finds
@@ -310,7 +310,7 @@ public class InventoryManager : MonoBehaviour
                 GameObject go1 = Resources.Load("InventoryItems/item" + cellState[i].ToString()) as GameObject;//skin
 
                 //создаем предмет в ячейки
-                GameObject go2 = Instantiate(go1, itemInPanelContainer.transform) as GameObject;
+                GameObject go2 = Instantiate(go1, itemInPanelContainer.transform);
                 go2.name = "itemIncell" + cellState[i].ToString();
                 go2.transform.position = cellGO[i].transform.position;
                 itemsInPanelAr[cellState[i]] = go2;
