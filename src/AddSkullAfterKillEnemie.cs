@@ -12,7 +12,7 @@ public class AddSkullAfterKillEnemie : MonoBehaviour
     {
         // The object is destroyed after giving the item, so it can be pressed for the skull only
         // once.
-        InventoryManager.Instance.addItemToInventory(23); // + череп
+        InventoryManager.Instance.addItemToInventory((int)Items.gameItems.skull); // + череп
         Destroy(gameObject);
     }
 }

@@ -90,9 +90,9 @@ public class AllRotateMove : MonoBehaviour
 
         if (needRotate)
         {
-            float fff = (Time.realtimeSinceStartup - startTimeRot) * speedRotate;
+            float maxDegreesDelta = (Time.realtimeSinceStartup - startTimeRot) * speedRotate;
 
-            transform.rotation = Quaternion.RotateTowards(startRotation, targetRotation, fff);
+            transform.rotation = Quaternion.RotateTowards(startRotation, targetRotation, maxDegreesDelta);
 
 
             // Rotation and move share one event, so a listener cannot tell which one finished.

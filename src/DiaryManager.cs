@@ -112,8 +112,8 @@ public class DiaryManager : MonoBehaviour
 
             if (instructionState[i] == 1)
             {
-                GameObject placeholder = Resources.Load("diariItems/instruction" + i.ToString()) as GameObject;
-                GameObject item = Instantiate(placeholder, containerGO.transform);
+                GameObject prefab = Resources.Load("diariItems/instruction" + i.ToString()) as GameObject;
+                GameObject item = Instantiate(prefab, containerGO.transform);
                 item.SetActive(false);
                 items.Add(item);
             }
@@ -138,8 +138,8 @@ public class DiaryManager : MonoBehaviour
 
         // The prefab path is the folder plus the index, e.g. index 3 loads
         // "diariItems/instruction3".
-        GameObject placeholder = Resources.Load("diariItems/instruction" + _ind.ToString()) as GameObject;
-        GameObject item = Instantiate(placeholder, containerGO.transform);
+        GameObject prefab = Resources.Load("diariItems/instruction" + _ind.ToString()) as GameObject;
+        GameObject item = Instantiate(prefab, containerGO.transform);
         item.SetActive(false);
         items.Add(item);
     }

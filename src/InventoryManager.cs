@@ -10,7 +10,7 @@ public class InventoryManager : MonoBehaviour
 
     public bool isPaused;
 
-    public GameObject itemAnimContainer;//where scynchroniseArrows will be spawn for animation
+    public GameObject itemAnimContainer;//where taken items will be spawn for animation
     public GameObject itemInPanelContainer;//where items in inventory panel spawn
     public GameObject[] itemsInPanelAr;//arr of items spawned in panel, for access item to  destroy
 
@@ -238,10 +238,10 @@ public class InventoryManager : MonoBehaviour
     // Use this for initialization
     void Start()
     {
-        int q = Enum.GetValues(typeof(Items.gameItems)).Length;
+        int itemTypesCount = Enum.GetValues(typeof(Items.gameItems)).Length;
         // There is one more entry than enum values, because ids start at 1 and index by value; an
         // id past the last enum value would overflow this array.
-        itemsInPanelAr = new GameObject[q + 1];// to access by id
+        itemsInPanelAr = new GameObject[itemTypesCount + 1];// to access by id
 
         inHandGO.GetComponent<InvInHandScript>().setItemImage(0);
         inHandGO.GetComponent<InvInHandScript>().setAmount(0);
