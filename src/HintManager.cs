@@ -314,17 +314,17 @@ public class HintManager : MonoBehaviour
     // кончилась игра
     bool isGameComplete()
     {
-        bool resModel = true;
+        bool isComplete = true;
         for (int i = 0; i < actionCount; i++)
         {
             if (isActionCompleteList[i] == 0)
             {
-                resModel = false;
+                isComplete = false;
                 break;
             }
         }
 
-        return resModel;
+        return isComplete;
     }
 
 
@@ -369,10 +369,8 @@ public class HintManager : MonoBehaviour
                     showAskUserHintPanel();
                     // textItems 3 and 4 are the ask panel's texts in the current language; the
                     // remaining hint count is appended to the first.
-                    var str = textData.textItems[3].textItems[MenuMain.Instance.getCurrLang()] + PlayFabManager.Instance.hintsCount.ToString();
-                    askUseHintPanelTextGO.text = str;
-                    var str1 = textData.textItems[4].textItems[MenuMain.Instance.getCurrLang()];
-                    askUseHintPanelText1GO.text = str1;
+                    askUseHintPanelTextGO.text = textData.textItems[3].textItems[MenuMain.Instance.getCurrLang()] + PlayFabManager.Instance.hintsCount.ToString();
+                    askUseHintPanelText1GO.text = textData.textItems[4].textItems[MenuMain.Instance.getCurrLang()];
                 }
                 else
                 {

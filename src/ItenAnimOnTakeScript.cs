@@ -21,14 +21,12 @@ public class ItenAnimOnTakeScript : MonoBehaviour {
         gameObject.SetActive(true);
 
         Vector3 posStart = gameObject.transform.position;
-        Vector3 pos1 = _pos1;
-        Vector3 pos2 = _pos2;
 
         // The object is destroyed after 2.5 s, which is more than the 2 s both legs take.
         StartCoroutine(destroyNumerator());
 
         //передвижение
-        gameObject.Tween("itemgo1" + _itemInd.ToString(), posStart, pos1, 1.0f, TweenScaleFunctions.QuarticEaseOut, (t) =>
+        gameObject.Tween("itemgo1" + _itemInd.ToString(), posStart, _pos1, 1.0f, TweenScaleFunctions.QuarticEaseOut, (t) =>
         {
             // progress
             try
@@ -45,7 +43,7 @@ public class ItenAnimOnTakeScript : MonoBehaviour {
         }, (t) =>
         {
             // completion selector
-            this.gameObject.Tween("itemgo2" + _itemInd.ToString(), pos1, pos2, 1.0f, TweenScaleFunctions.QuarticEaseOut, (t2) =>
+            this.gameObject.Tween("itemgo2" + _itemInd.ToString(), _pos1, _pos2, 1.0f, TweenScaleFunctions.QuarticEaseOut, (t2) =>
             {
                 // progress
                 try
